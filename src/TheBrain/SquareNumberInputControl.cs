@@ -2,7 +2,7 @@ using System;
 using System.Drawing.Design;
 using System.Windows.Forms;
 
-namespace TheBrain
+namespace TheBrain.Network
 {
     /// <summary>
     /// NumericUpDown whose value is always snapped to a perfect square within Minimum and Maximum.

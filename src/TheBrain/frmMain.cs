@@ -52,7 +52,12 @@ namespace TheBrain
 			this.mnuOptions1.Click += new EventHandler(this.mnuOptions_Click);
 
 			this.mnuAbout.Click += new EventHandler(this.mnuAbout_Click);
+			this.exitToolStripMenuItem.Click += new EventHandler(this.mnuExit_Click);
+		}
 
+		private void mnuExit_Click(object sender, EventArgs e)
+		{
+			this.Close();
 		}
 
 

@@ -1,0 +1,45 @@
+using System.Drawing;
+using TheBrain.Network;
+using TheBrain.Properties;
+using Xunit;
+
+namespace TheBrain.Tests
+{
+    public class MainFormTests
+    {
+        [Fact]
+        public void StartsWithItsSettingsAndExitKeepsSizeAndPlace()
+        {
+            Settings.Default.StartMaximized = false;
+            Settings.Default.StartLocation = new Point(30, 20);
+            Settings.Default.StartSize = new Size(1100, 720);
+            Settings.Default.ThinkText = "cat";
+            Settings.Default.Save();
+            var form = Ui.StartMainForm();
+
+            Assert.True(form.Visible);
+            Assert.Equal("Your Personal Brain - A Spiking Neural Network Associating Words", form.Text);
+            Assert.Equal(new Size(1100, 720), form.Size);
+            Assert.Equal("cat", form.ucThink1.txtInput.Text);
+
+            form.Size = new Size(1000, 700);
+            Ui.MenuItem(form, "exitToolStripMenuItem").PerformClick();
+            Assert.True(form.IsDisposed || !form.Visible);
+            Assert.Equal(new Size(1000, 700), Settings.Default.StartSize);
+        }
+
+        [Fact]
+        public void NeuronsBoxSnapsToSquareNumbers()
+        {
+            using (var box = new SquareNumberInputControl { Minimum = 4, Maximum = 99856 })
+            {
+                box.Value = 30;
+                Assert.Equal(25, box.Value);
+                box.UpButton();
+                Assert.Equal(36, box.Value);
+                box.DownButton();
+                Assert.Equal(25, box.Value);
+            }
+        }
+    }
+}
