@@ -355,6 +355,7 @@ namespace TheBrain
 			Program.CursorWait();
 			Program.Brain.DeleteUnderperformingSynapses();
 			Program.CursorDefault();
+			this.ucNetwork1.ShowIterationStatus();
 			// The number reported is the drop in connection count, shown with thousands
 			// separators.
 			Program.InfoMsgBox( (iBefore-Program.Brain.ConnectionCount).ToString("n0")+" Synapses deleted.");

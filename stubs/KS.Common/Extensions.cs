@@ -50,17 +50,22 @@ namespace KS.Common
 
         /// <summary>
         /// Runs the action on the control's thread and waits for it. Nothing happens once the
-        /// control is disposed or has no handle.
+        /// control is disposed or has no handle, also when it goes away before its thread gets
+        /// to the action.
         /// </summary>
         public static void SafeInvoke<T>(this T control, Action<T> action) where T : Control
         {
             if (control == null || control.IsDisposed || control.Disposing || !control.IsHandleCreated) return;
+            Action run = () =>
+            {
+                if (!control.IsDisposed && !control.Disposing) action(control);
+            };
             try
             {
                 if (control.InvokeRequired)
-                    control.Invoke(action, control);
+                    control.Invoke(run);
                 else
-                    action(control);
+                    run();
             }
             catch (ObjectDisposedException) { }
             catch (InvalidOperationException) when (control.IsDisposed || !control.IsHandleCreated) { }

@@ -22,6 +22,14 @@ namespace TheBrain.Tests
         }
 
         /// <summary>
+        /// The control of that name inside the parent, at any depth.
+        /// </summary>
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).First();
+        }
+
+        /// <summary>
         /// The main menu's item of that name, at any depth.
         /// </summary>
         public static ToolStripMenuItem MenuItem(Form form, string name)

@@ -722,7 +722,6 @@ namespace TheBrain.Network
                 {
                     if (ctl.tabMain.SelectedIndex == 0)
                     {
-                        Application.DoEvents();
                         ctl.brainControl1.Invalidate();
                     }
                     else
