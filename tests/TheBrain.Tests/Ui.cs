@@ -1,8 +1,11 @@
 using System;
 using System.Diagnostics;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using TheBrain.KSNeuronLib;
+using TheBrain.Network;
 
 namespace TheBrain.Tests
 {
@@ -11,9 +14,40 @@ namespace TheBrain.Tests
     /// </summary>
     internal static class Ui
     {
+        [DllImport("libX11.so.6")]
+        private static extern IntPtr XOpenDisplay(string name);
+
+        [DllImport("libX11.so.6")]
+        private static extern IntPtr XDefaultRootWindow(IntPtr display);
+
+        [DllImport("libX11.so.6")]
+        private static extern IntPtr XInternAtom(IntPtr display, string name, bool onlyIfExists);
+
+        [DllImport("libX11.so.6")]
+        private static extern int XChangeProperty(IntPtr display, IntPtr window, IntPtr property, IntPtr type, int format, int mode, ref IntPtr data, int count);
+
+        [DllImport("libX11.so.6")]
+        private static extern int XCloseDisplay(IntPtr display);
+
+        /// <summary>
+        /// Makes the form the active window as a window manager would; Xvfb runs without one.
+        /// </summary>
+        public static void Activate(Form form)
+        {
+            IntPtr display = XOpenDisplay(null);
+            IntPtr window = form.Handle;
+            // 33 is the X atom WINDOW; 0 replaces the property.
+            XChangeProperty(display, XDefaultRootWindow(display), XInternAtom(display, "_NET_ACTIVE_WINDOW", false), (IntPtr)33, 32, 0, ref window, 1);
+            XCloseDisplay(display);
+            WaitFor(() => Form.ActiveForm == form, 2000);
+        }
+
         public static frmMain StartMainForm()
         {
             globals.AutoFireFactor = 1.0;
+            // ucNetwork's static guard stays set when a form is closed while its update waits;
+            // in the program that only happens on exit, here the next test starts a new form.
+            typeof(ucNetwork).GetField("m_InGuiUpdate", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
             Program.fMainForm = new frmMain();
             Program.fMainForm.Show();
             Program.fMainForm.Update();
@@ -41,6 +75,15 @@ namespace TheBrain.Tests
         }
 
         /// <summary>
+        /// Raises a mouse event such as "OnMouseMove" on the control at that point.
+        /// </summary>
+        public static void Mouse(Control control, string method, int x, int y)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+        }
+
+        /// <summary>
         /// Pumps messages until the condition holds; false after the timeout.
         /// </summary>
         public static bool WaitFor(Func<bool> condition, int milliseconds = 10000)
@@ -60,15 +103,24 @@ namespace TheBrain.Tests
         /// </summary>
         public static int AnswerDialogs(DialogResult answer, Action action)
         {
+            return HandleModal(box => box.DialogResult = answer, action);
+        }
+
+        /// <summary>
+        /// Hands every modal form that opens while the action runs to the handler, which must
+        /// close it, and counts them.
+        /// </summary>
+        public static int HandleModal(Action<Form> handler, Action action)
+        {
             int count = 0;
             using (var timer = new Timer { Interval = 50 })
             {
                 timer.Tick += (sender, e) =>
                 {
-                    foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.GetType().Name == "MessageBoxForm").ToList())
+                    foreach (var modal in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
                     {
                         count++;
-                        box.DialogResult = answer;
+                        handler(modal);
                     }
                 };
                 timer.Start();

@@ -12,13 +12,16 @@ namespace TheBrain.KSNeuronLib
     /// A neuron fires when its potential reaches globals.GlobalThreshold: spontaneously, at a rate
     /// scaled by globals.AutoFireFactor, when stimulated from outside, or from the synapses of the
     /// neurons that fired in the iteration before. A synapse whose source fired just before its
-    /// target is strengthened, and neurons that fire in the same iteration get wired.
+    /// target is strengthened, one whose target did not follow fades, and neurons that fire in
+    /// the same iteration get wired.
     /// </summary>
     public class Brain : IDisposable
     {
         private const float InitialWeight = 0.2f;
         private const float LearningRate = 0.1f;
+        private const float Forgetting = 0.01f;
         private const float MaxWeight = 2.0f;
+        private const float MaxOutput = 5.0f;
         private const float PotentialLeak = 0.8f;
         private const double ExcitementDecay = 0.95;
         private const double MinExcitement = 0.01;
@@ -214,11 +217,16 @@ namespace TheBrain.KSNeuronLib
                 float threshold = globals.GlobalThreshold;
 
                 // The neurons that fired in the last iteration pass their weights on; a neuron
-                // that fired itself then takes no input.
+                // that fired itself then takes no input. The strengthened synapses of a neuron
+                // share a limited output, so a word wired to many words passes little to each.
                 foreach (var source in m_Fired)
+                {
+                    float learned = source.Synapses.Where(s => s.Weight > InitialWeight).Sum(s => s.Weight);
+                    float share = learned > MaxOutput ? MaxOutput / learned : 1;
                     foreach (var synapse in source.Synapses)
                         if (!synapse.Target.Fired)
-                            synapse.Target.Potential += synapse.Weight;
+                            synapse.Target.Potential += synapse.Weight * share;
+                }
 
                 double expected = m_Neurons.Length * SpontaneousRate * globals.AutoFireFactor;
                 int spontaneous = (int)expected + (m_Random.NextDouble() < expected - Math.Floor(expected) ? 1 : 0);
@@ -244,15 +252,17 @@ namespace TheBrain.KSNeuronLib
                     neuron.History *= HistoryDecay;
                 }
 
-                // A synapse whose source fired just before its target is strengthened.
+                // A synapse whose source fired just before its target is strengthened; one whose
+                // target did not follow fades a little, so a word that is fired again and again
+                // does not get wired to whatever happens to fire after it.
                 foreach (var source in m_Fired)
                     foreach (var synapse in source.Synapses)
-                        if (synapse.Target.Fired && synapse.Weight < MaxWeight)
-                        {
-                            float weight = Math.Min(MaxWeight, synapse.Weight + LearningRate);
-                            m_TotalEmphasis += weight - synapse.Weight;
-                            synapse.Weight = weight;
-                        }
+                    {
+                        float weight = synapse.Target.Fired ? Math.Min(MaxWeight, synapse.Weight + LearningRate)
+                            : Math.Max(0, synapse.Weight - Forgetting);
+                        m_TotalEmphasis += weight - synapse.Weight;
+                        synapse.Weight = weight;
+                    }
 
                 // Neurons that fire together get wired.
                 bool allPairs = fired.Count <= MaxWiredGroup;
@@ -297,8 +307,8 @@ namespace TheBrain.KSNeuronLib
         }
 
         /// <summary>
-        /// Deletes the synapses that learning never strengthened: those whose weight is still no
-        /// more than a new synapse's. Synapses between words taught together stay.
+        /// Deletes the synapses that learning did not strengthen: those whose weight is no more
+        /// than a new synapse's. Synapses between words taught together stay.
         /// </summary>
         public void DeleteUnderperformingSynapses()
         {

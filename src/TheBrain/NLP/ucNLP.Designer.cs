@@ -38,7 +38,7 @@ namespace TheBrain.NLP
             this.lblInfo.Name = "lblInfo";
             this.lblInfo.Padding = new System.Windows.Forms.Padding(4);
             this.lblInfo.Size = new System.Drawing.Size(658, 40);
-            this.lblInfo.Text = "Paste a text to teach the brain its words. The words of each sentence fire together, and what fires together, wires together.";
+            this.lblInfo.Text = "Paste a text to teach the brain its words.\r\nThe words of each sentence fire together: what fires together, wires together.";
             // 
             // txtText
             // 

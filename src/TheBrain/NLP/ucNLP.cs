@@ -64,6 +64,7 @@ namespace TheBrain.NLP
             network.SetModified();
             network.ShowIterationStatus();
             Program.BrainControl.Invalidate();
+            Program.fMainForm.EnableControls();
             Program.fMainForm.ShowStatus();
         }
 
@@ -71,23 +72,37 @@ namespace TheBrain.NLP
         {
             m_Cancel = false;
             cmdTeach.Enabled = false;
-            // Teaching stimulates from outside, which a dreaming brain would ignore.
+            // Teaching stimulates from outside, which a dreaming brain would ignore. Only the
+            // sentence's words may fire: no other neuron reaches the threshold or fires on its own,
+            // so words of other sentences that are wired to them are not drawn in.
             brain.WakeUp();
-            for (int i = 0; i < sentences.Count && !m_Cancel; i++)
+            float threshold = globals.GlobalThreshold;
+            double autoFireFactor = globals.AutoFireFactor;
+            globals.GlobalThreshold = float.MaxValue;
+            globals.AutoFireFactor = 0;
+            try
             {
-                Program.fMainForm.ShowStatus("Teaching sentence " + (i + 1).ToString("n0") + " of " + sentences.Count.ToString("n0") + "..", true);
-                var neurons = sentences[i].Distinct()
-                    .Select(word => brain.Clusters.FindNeuronByKey(word) ?? (chkNewWords.Checked ? brain.AddWord(word) : null))
-                    .Where(n => n != null).ToList();
-                for (int k = 0; k < TeachIterations; k++)
+                for (int i = 0; i < sentences.Count && !m_Cancel; i++)
                 {
-                    neurons.ForEach(brain.Stimulate);
-                    brain.Process();
-                    brain.Iteration++;
+                    Program.fMainForm.ShowStatus("Teaching sentence " + (i + 1).ToString("n0") + " of " + sentences.Count.ToString("n0") + "..", true);
+                    var neurons = sentences[i].Distinct()
+                        .Select(word => brain.Clusters.FindNeuronByKey(word) ?? (chkNewWords.Checked ? brain.AddWord(word) : null))
+                        .Where(n => n != null).ToList();
+                    for (int k = 0; k < TeachIterations; k++)
+                    {
+                        neurons.ForEach(brain.Stimulate);
+                        brain.Process();
+                        brain.Iteration++;
+                    }
+                    // What still fires must not wire this sentence to the next one.
+                    brain.ResetFireStates(false);
+                    Application.DoEvents();
                 }
-                // What still fires must not wire this sentence to the next one.
-                brain.ResetFireStates(false);
-                Application.DoEvents();
+            }
+            finally
+            {
+                globals.GlobalThreshold = threshold;
+                globals.AutoFireFactor = autoFireFactor;
             }
             if (Program.fMainForm.ucNetwork1.chkSleep.Checked) brain.GoToSleep();
             cmdTeach.Enabled = true;

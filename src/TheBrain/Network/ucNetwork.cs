@@ -1063,6 +1063,8 @@ namespace TheBrain.Network
             var sortedExcited = m_Brain.GetSortedExcitedNeurons();
 
             if (sortedExcited == null) return null;
+            if (m_WordCloudExcludedWords != null)
+                sortedExcited = sortedExcited.Where(neuron => !m_WordCloudExcludedWords.Contains(neuron.Key)).ToList();
 
             var words = new List<IWord>();
             m_WordsHashThisIteration = 0;
