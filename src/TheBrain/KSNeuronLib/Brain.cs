@@ -19,7 +19,7 @@ namespace TheBrain.KSNeuronLib
     {
         private const float InitialWeight = 0.2f;
         private const float LearningRate = 0.1f;
-        private const float Forgetting = 0.01f;
+        private const float Forgetting = 0.001f;
         private const float MaxWeight = 2.0f;
         private const float MaxOutput = 5.0f;
         private const float PotentialLeak = 0.8f;
