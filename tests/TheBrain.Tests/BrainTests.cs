@@ -20,7 +20,7 @@ namespace TheBrain.Tests
         }
 
         [Fact]
-        public void BuildNetworkMakesASquareGridWithSynapses()
+        public void BuildNetworkMakesASquareGridWithSynapsesAndStepAddsAnIteration()
         {
             using (var form = Ui.StartMainForm())
             {
@@ -33,6 +33,10 @@ namespace TheBrain.Tests
                 Assert.Equal(0, brain.Iteration);
                 Assert.Equal(10000.ToString("n0"), Ui.Find<Label>(form.ucNetwork1, "lblNeuronsValue").Text);
                 Assert.Same(brain, form.ucNetwork1.brainControl1.brain);
+
+                Ui.Find<Button>(form.ucNetwork1, "cmdNextStep").PerformClick();
+                Assert.Equal(1, brain.Iteration);
+                Assert.Equal("1", Ui.Find<Label>(form.ucNetwork1, "lblIterationValue").Text);
             }
         }
 

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Windows.Forms;
 using TheBrain.KSNeuronLib;
@@ -25,10 +26,10 @@ namespace TheBrain.Tests
         }
 
         /// <summary>
-        /// Runs the brain on the Word Cloud tab, awake and without spontaneous firing, until it
-        /// has done the iterations.
+        /// Runs the brain on the Word Cloud tab, awake and without spontaneous firing, until the
+        /// condition holds.
         /// </summary>
-        internal static void Think(frmMain form, string words, int iterations)
+        internal static void Think(frmMain form, string words, Func<bool> until)
         {
             form.ucThink1.txtInput.Text = words;
             form.tabMain.SelectedIndex = 0;
@@ -36,10 +37,9 @@ namespace TheBrain.Tests
             form.ucNetwork1.chkSleep.Checked = false;
             Ui.Find<ComboBox>(form.ucNetwork1, "cboAutoFire").SelectedIndex = 0;
             var brain = Program.Brain;
-            long start = brain.Iteration;
             var cmdRun = Ui.Find<Button>(form.ucNetwork1, "cmdRun");
             cmdRun.PerformClick();
-            Assert.True(Ui.WaitFor(() => brain.Iteration >= start + iterations));
+            Assert.True(Ui.WaitFor(until));
             cmdRun.PerformClick();
             Assert.True(Ui.WaitFor(() => !brain.IsRunning));
         }
@@ -110,9 +110,10 @@ namespace TheBrain.Tests
             using (var form = Ui.StartMainForm())
             {
                 Teach(form, Text);
-                Think(form, "Cats", 100);
-
                 var brain = Program.Brain;
+                long taught = brain.Iteration;
+                Think(form, "Cats", () => brain.Iteration > taught + 300);
+
                 var excited = brain.GetSortedExcitedNeurons().Select(n => n.Key).ToList();
                 Assert.Equal("cats", excited[0]);
                 Assert.Contains("mice", excited);

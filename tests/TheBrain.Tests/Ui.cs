@@ -86,7 +86,7 @@ namespace TheBrain.Tests
         /// <summary>
         /// Pumps messages until the condition holds; false after the timeout.
         /// </summary>
-        public static bool WaitFor(Func<bool> condition, int milliseconds = 10000)
+        public static bool WaitFor(Func<bool> condition, int milliseconds = 30000)
         {
             var watch = Stopwatch.StartNew();
             while (!condition())

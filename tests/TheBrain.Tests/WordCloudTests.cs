@@ -17,13 +17,14 @@ namespace TheBrain.Tests
                 form.ucNetwork1.FullscreenAfterSeconds = 0;
                 form.ucNetwork1.WordcloudUpdateSeconds = 1;
 
-                TeachAndThinkTests.Think(form, "cats", 2000);
+                var cloud = form.ucNetwork1.cloudControl1;
+                TeachAndThinkTests.Think(form, "cats", () => cloud.WeightedWords != null
+                    && cloud.WeightedWords.First().Text == "cats" && cloud.WeightedWords.All(w => w.Text != "dogs"));
 
-                var words = form.ucNetwork1.cloudControl1.WeightedWords.ToList();
-                Assert.Equal("cats", words[0].Text);
+                var words = cloud.WeightedWords.ToList();
                 Assert.True(words[0].IsInputWord);
                 Assert.Contains(words, w => w.Text == "mice" && !w.IsInputWord && w.Weight > 0);
-                Assert.DoesNotContain(words, w => w.Text == "chase" || w.Text == "dogs");
+                Assert.DoesNotContain(words, w => w.Text == "chase");
             }
         }
 

@@ -254,10 +254,13 @@ namespace TheBrain.KSNeuronLib
 
                 // A synapse whose source fired just before its target is strengthened; one whose
                 // target did not follow fades a little, so a word that is fired again and again
-                // does not get wired to whatever happens to fire after it.
+                // does not get wired to whatever happens to fire after it. A target that fired
+                // together with its source keeps its weight.
+                var firedBefore = new HashSet<Neuron>(m_Fired);
                 foreach (var source in m_Fired)
                     foreach (var synapse in source.Synapses)
                     {
+                        if (!synapse.Target.Fired && firedBefore.Contains(synapse.Target)) continue;
                         float weight = synapse.Target.Fired ? Math.Min(MaxWeight, synapse.Weight + LearningRate)
                             : Math.Max(0, synapse.Weight - Forgetting);
                         m_TotalEmphasis += weight - synapse.Weight;
