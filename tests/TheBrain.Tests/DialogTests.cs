@@ -30,6 +30,7 @@ namespace TheBrain.Tests
                 form.ShowFilename("/tmp/a.brain");
                 var autosave = form.Controls.OfType<StatusStrip>().First().Items["toolStripStatusLabelAutosave"];
                 var options = Ui.MenuItem(form, "mnuOptions");
+                int thinkHeight = form.ucThink1.txtInput.Height;
 
                 Assert.Equal(1, Ui.HandleModal(dialog => EditOptions(dialog, "cmdCancel"), options.PerformClick));
                 Assert.Equal(30, BrainSettings.AutosaveMinutes);
@@ -43,6 +44,7 @@ namespace TheBrain.Tests
                 Assert.Equal(50, form.ucNetwork1.cloudControl1.MaxFontSize);
                 Assert.Equal(0, form.ucNetwork1.AutosaveAfterMinutes);
                 Assert.False(autosave.Visible);
+                Assert.Equal(thinkHeight, form.ucThink1.txtInput.Height);
             }
         }
 

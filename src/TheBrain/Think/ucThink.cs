@@ -24,6 +24,8 @@ namespace TheBrain.Think
         public void ApplySettings()
         {
             txtInput.Font = BrainSettings.WordCloudFont();
+            // Mono gives the docked box its one-line height again when the font changes.
+            splitContainer1.Panel1.PerformLayout();
         }
 
         /// <summary>
