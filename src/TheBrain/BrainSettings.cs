@@ -205,6 +205,7 @@ namespace TheBrain
             Properties.Settings.Default.TwitterConsumerSecret = EncryptString(TwitterConsumerSecret);
             Properties.Settings.Default.TwitterAccessToken = EncryptString(TwitterAccessToken);
             Properties.Settings.Default.TwitterAccessTokenSecret = EncryptString(TwitterAccessTokenSecret);
+            Properties.Settings.Default.TwitterUpdateSeconds = TwitterUpdateSeconds;
 
             Properties.Settings.Default.DisableSystemSleep = DisableSystemSleep;
             Properties.Settings.Default.DisableSystemScreensaver = DisableSystemScreensaver;

@@ -234,19 +234,19 @@ namespace TheBrain
 			TheBrain.Properties.Settings.Default.ThinkHeight = this.ucThink1.splitContainer1.SplitterDistance;
 			try
 			{
+				// The saved input text is trimmed and cut to at most 255 characters; any failure
+				// is ignored so closing still goes on.
+				Settings.Default.ThinkText = KS.Common.Strings.StrLeft(this.ucThink1.txtInput.Text.Trim(), 255);
+			}
+			catch (Exception) {}
+			try
+			{
 				BrainSettings.SaveSettings();
 			}
 			catch	(Exception xcpS)
 			{
 				Program.ErrMsgBox( xcpS.Message);
 			}
-			try
-			{
-				// The saved input text is trimmed and cut to at most 255 characters; any failure
-				// is ignored so closing still goes on.
-				Settings.Default.ThinkText = KS.Common.Strings.StrLeft(this.ucThink1.txtInput.Text.Trim(), 255);
-			}
-			catch (Exception) {}
 			// Hiding here makes the window vanish at once while the rest of the close runs.
 			this.Hide();
 		}

@@ -51,6 +51,7 @@ namespace TheBrain.Tests
         [Fact]
         public void TwitterCredentialsAreStoredEncryptedAndUnreadableOnesLoadEmpty()
         {
+            Ui.UseTheProgramsConfiguration();
             BrainSettings.LoadSettings();
             BrainSettings.TwitterConsumerKey = "consumer";
             BrainSettings.TwitterAccessTokenSecret = "secret";

@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
@@ -6,6 +7,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using TheBrain.KSNeuronLib;
 using TheBrain.Network;
+using TheBrain.Properties;
 
 namespace TheBrain.Tests
 {
@@ -42,8 +44,24 @@ namespace TheBrain.Tests
             WaitFor(() => Form.ActiveForm == form, 2000);
         }
 
+        /// <summary>
+        /// Points Mono's settings provider at this run's configuration file, the program's own
+        /// App.config, as the program's entry assembly does; the test domain has no entry
+        /// assembly. Called before anything reads the settings; returns the user settings file.
+        /// </summary>
+        public static string UseTheProgramsConfiguration()
+        {
+            var provider = Settings.Default.Providers["LocalFileSettingsProvider"];
+            object files = provider.GetType().GetField("impl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(provider);
+            files.GetType().GetMethod("CreateExeMap", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(files, null);
+            var map = (ExeConfigurationFileMap)files.GetType().GetField("exeMapCurrent", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(files);
+            map.ExeConfigFilename = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
+            return map.LocalUserConfigFilename;
+        }
+
         public static frmMain StartMainForm()
         {
+            UseTheProgramsConfiguration();
             globals.AutoFireFactor = 1.0;
             // ucNetwork's static guard stays set when a form is closed while its update waits;
             // in the program that only happens on exit, here the next test starts a new form.
