@@ -1,6 +1,7 @@
 using System;
 using System.Configuration;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
@@ -47,7 +48,9 @@ namespace TheBrain.Tests
         /// <summary>
         /// Points Mono's settings provider at this run's configuration file, the program's own
         /// App.config, as the program's entry assembly does; the test domain has no entry
-        /// assembly. Called before anything reads the settings; returns the user settings file.
+        /// assembly. The user settings file lies beside it, not in the profile where test runs
+        /// of other builds left theirs. Called before anything reads the settings; returns that
+        /// file.
         /// </summary>
         public static string UseTheProgramsConfiguration()
         {
@@ -56,6 +59,7 @@ namespace TheBrain.Tests
             files.GetType().GetMethod("CreateExeMap", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(files, null);
             var map = (ExeConfigurationFileMap)files.GetType().GetField("exeMapCurrent", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(files);
             map.ExeConfigFilename = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
+            map.LocalUserConfigFilename = Path.Combine(Path.GetDirectoryName(map.ExeConfigFilename), "user.config");
             return map.LocalUserConfigFilename;
         }
 
