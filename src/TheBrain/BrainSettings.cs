@@ -160,9 +160,12 @@ namespace TheBrain
             DisableSystemScreensaver = Properties.Settings.Default.DisableSystemScreensaver;
 
             // Resets the stored settings when any size is not positive or the Twitter interval is
-            // under 5 seconds.
-            if (!SettingsValid)
+            // under 5 seconds, and reads them again without another upgrade.
+            if (!SettingsValid) {
                 Properties.Settings.Default.Reset();
+                Properties.Settings.Default.UpgradeSettings = false;
+                LoadSettings();
+            }
         }
 
         static bool SettingsValid

@@ -83,7 +83,8 @@ namespace TheBrain
         {
             try {
                 // Clears every requirement set by SetPowerOptions so Windows can sleep and blank
-                // the screen again.
+                // the screen again. The next SetPowerOptions then reaches Windows again.
+                m_LastPowerOptions = (uint)ExecutionState.EsContinuous;
                 SetThreadExecutionState(ExecutionState.EsContinuous);
             } catch (Exception x) {
                 Console.WriteLine(x.Message);

@@ -63,21 +63,21 @@ namespace TheBrain.Network
                 return;
             }
 
-            base.OnValueChanged(e);
-           
             // nearest square root of the value
              double d = Math.Round(Math.Sqrt((double)Value));
+            // root of the previous square, which a single step moves from
+            double last = Math.Round(Math.Sqrt((double)m_LastValue));
 
             int NewVal = 0;
-            // One Increment up jumps to the next square. Example: 25 to 26 gives d=5, so 36.
+            // One Increment up jumps to the next square. Example: 25 to 26 gives last=5, so 36.
             if (Value == (m_LastValue + this.Increment))
             {
-                NewVal = (int)((d + 1) * (d + 1)); // next square
+                NewVal = (int)((last + 1) * (last + 1)); // next square
             }
             else if (Value == (m_LastValue - this.Increment))
             {
-                // One Increment down: 25 to 24 gives d=5, so 16.
-                NewVal = (int)((d - 1) * (d - 1)); // previous square
+                // One Increment down: 25 to 24 gives last=5, so 16.
+                NewVal = (int)((last - 1) * (last - 1)); // previous square
             }
             else
             {
@@ -89,6 +89,8 @@ namespace TheBrain.Network
             this.Value = Math.Max(this.Minimum, Math.Min(this.Maximum, NewVal));
             suppressChange = false;
             m_LastValue = Value;
+            // Subscribers hear of the value only once it is a square.
+            base.OnValueChanged(e);
         }        
     }
 }

@@ -56,8 +56,8 @@ namespace TheBrain
                 try
                 {
                    // The continuation runs only if the scan ran to completion and the token was
-                   // not cancelled. A missing or empty folder still completes, and then
-                   // LoadNextImage returns early because there are no filenames.
+                   // not cancelled, and ends the loading. A missing or empty folder still
+                   // completes, and then LoadNextImage returns early because there are no filenames.
                    Task
                         .Factory
                         .StartNew(() =>
@@ -72,19 +72,21 @@ namespace TheBrain
                             {
                                 fe.Scan();
                                 if (fe.FileList.IsNullOrEmpty()) { return; }
-                                this.m_Filenames = new System.Collections.Generic.List<string>(fe.FileList);
-                                this.m_Filenames.Shuffle();
+                                lock (this.SyncRoot)
+                                {
+                                    this.m_Filenames = new System.Collections.Generic.List<string>(fe.FileList);
+                                    this.m_Filenames.Shuffle();
+                                }
                             }
                             catch (Exception)
                             { throw; }
                         }, this.m_TokenSource.Token)
-                        .ContinueWith(t => this.LoadNextImage(), this.m_TokenSource.Token, TaskContinuationOptions.OnlyOnRanToCompletion, TaskScheduler.Current);
+                        .ContinueWith(t => { this.m_IsLoadingFlag = false; this.LoadNextImage(); }, this.m_TokenSource.Token, TaskContinuationOptions.OnlyOnRanToCompletion, TaskScheduler.Current);
                 }
                 catch (AggregateException) { /* a task was cancelled */ }
                 catch { }
                 finally
                 {
-                    this.m_IsLoadingFlag = false;
                     this.m_LastImageLoadDate = DateTime.Now;
                 }
             }
@@ -99,8 +101,8 @@ namespace TheBrain
             // drawn area.
             Point[] destinationPoints = new Point[] {
 				new Point(0, 0),
-				new Point(image.Width - 1, 0),
-				new Point(0,image.Height - 1),
+				new Point(image.Width, 0),
+				new Point(0,image.Height),
  			};
             Rectangle srcRect = new Rectangle(0, 0, image.Width, image.Height);
 
@@ -114,6 +116,7 @@ namespace TheBrain
                 return result;
             }
             catch (Exception) { return null; }
+            finally { imageAttributes.Dispose(); }
         }
         
         public void LoadNextImage()
@@ -148,14 +151,17 @@ namespace TheBrain
         
         public string GetNextImageFile()
         {
-            if (this.m_Filenames.IsNullOrEmpty()) { return null; }
+            lock (this.SyncRoot)
+            {
+                if (this.m_Filenames.IsNullOrEmpty()) { return null; }
 
-            this.m_CurrentIndex += 1;
-            // The index is raised before it is read, so the list is reshuffled and restarted at 0
-            // once it runs past the end. With 3 files the indices go 1, 2, then 0 after a
-            // reshuffle.
-            if (this.m_CurrentIndex >= this.m_Filenames.Count) { this.m_Filenames.Shuffle(); this.m_CurrentIndex = 0; }
-            return this.m_Filenames[this.m_CurrentIndex];
+                this.m_CurrentIndex += 1;
+                // The index is raised before it is read, so the list is reshuffled and restarted at 0
+                // once it runs past the end. With 3 files the indices go 1, 2, then 0 after a
+                // reshuffle.
+                if (this.m_CurrentIndex >= this.m_Filenames.Count) { this.m_Filenames.Shuffle(); this.m_CurrentIndex = 0; }
+                return this.m_Filenames[this.m_CurrentIndex];
+            }
         }
 
         public static void ShowImage(Control canvas, Image image)

@@ -69,6 +69,17 @@ namespace TheBrain.Tests
         }
 
         [Fact]
+        public void StoredSettingsOutOfRangeLoadAsTheDefaults()
+        {
+            Ui.UseTheProgramsConfiguration();
+            Settings.Default.WordCloudAppWindowSmallSize = 0;
+            BrainSettings.LoadSettings();
+
+            Assert.Equal(6, BrainSettings.WordCloudAppWindowSmallSize);
+            Assert.Equal(6, Settings.Default.WordCloudAppWindowSmallSize);
+        }
+
+        [Fact]
         public void AboutShowsTitleAndVersion()
         {
             using (var form = Ui.StartMainForm())

@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Windows.Forms;
 using ScrollingBox;
 using TheBrain.Controls;
 using Xunit;
@@ -17,6 +18,25 @@ namespace TheBrain.Tests
 
                 Assert.True(display.CharFilter('a'));
                 Assert.False(display.CharFilter('\u0007'));
+
+                var font = new Font(FontFamily.GenericMonospace, 20);
+                display.Font = font;
+                int height = (int)(font.GetHeight() * display.LedSize.Height) + 2;
+                Assert.Equal(height - height % display.LedSize.Height, display.Height);
+            }
+        }
+
+        [Fact]
+        public void DisplayRunningDownTopVerticallyLeavesTheFormsCaption()
+        {
+            using (var form = new Form { Text = "LED" })
+            {
+                var display = new Display { Orientation = Display.Oriented.VerticalDown, LedRun_FromTo = Display.LR.DownTop, Text = "abc" };
+                form.Controls.Add(display);
+                form.Show();
+                display.Runner = true;
+                Ui.WaitFor(() => false, 500);
+                Assert.Equal("LED", form.Text);
             }
         }
 

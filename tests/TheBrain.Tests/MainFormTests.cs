@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using TheBrain.Network;
@@ -57,12 +58,15 @@ namespace TheBrain.Tests
         {
             using (var box = new SquareNumberInputControl { Minimum = 4, Maximum = 99856 })
             {
+                var heard = new List<decimal>();
+                box.ValueChanged += (sender, e) => heard.Add(box.Value);
                 box.Value = 30;
                 Assert.Equal(25, box.Value);
                 box.UpButton();
                 Assert.Equal(36, box.Value);
                 box.DownButton();
                 Assert.Equal(25, box.Value);
+                Assert.Equal(new decimal[] { 25, 36, 25 }, heard);
             }
         }
     }

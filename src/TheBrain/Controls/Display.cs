@@ -502,8 +502,8 @@ namespace TheBrain.Controls
         private void LedsCalc()
         {
             // Calcolo numero totale di led visibili in larghezza e in altezza
-            LedColumn = Orientation == Oriented.Horizontal ? Width / _LedSize.Width : Height / _LedSize.Height;
-            LedRow = Orientation == Oriented.Horizontal ? Height / _LedSize.Height : Width / _LedSize.Width;
+            LedColumn = Orientation == Oriented.Horizontal ? Width / _LedSize.Width : Height / _LedSize.Width;
+            LedRow = Orientation == Oriented.Horizontal ? Height / _LedSize.Height : Width / _LedSize.Height;
         }
         //Caratterizza il carattere
         private void MapChar(Char ch)
@@ -771,7 +771,8 @@ namespace TheBrain.Controls
                                                     r.Height = _LedSize.Height;
                                                     using (GraphicsPath pth = (GraphicsPath)shape.Clone())
                                                     {
-                                                        pth.Transform(new Matrix(1, 0, 0, 1, r.Left, r.Top));
+                                                        using (Matrix m = new Matrix(1, 0, 0, 1, r.Left, r.Top))
+                                                            pth.Transform(m);
                                                         switch (_LedAspect)
                                                         {
                                                             case Effect.Flat:
@@ -835,6 +836,7 @@ namespace TheBrain.Controls
                                     }
                                     // A copy is stored because the bitmap is disposed when the
                                     // using block ends.
+                                    Alfa[Convert.ToInt32(c)].imgA?.Dispose();
                                     Alfa[Convert.ToInt32(c)].imgA = (Bitmap)im.Clone();
                                 }
                             }
@@ -884,7 +886,8 @@ namespace TheBrain.Controls
                                 {
                                     using (GraphicsPath pth = (GraphicsPath)shape.Clone())
                                     {
-                                        pth.Transform(new Matrix(1, 0, 0, 1, x, y));
+                                        using (Matrix m = new Matrix(1, 0, 0, 1, x, y))
+                                            pth.Transform(m);
                                         if (_LedAspect == Effect.TreD | _LedAspect == Effect.TreD_Antialias)
                                         {
                                             br.TranslateTransform(x, y);
@@ -1078,7 +1081,7 @@ namespace TheBrain.Controls
             {
                 ControlPaint.DrawBorder3D(e.Graphics, ClientRectangle, _BorderStyle);
                 // Keeps the glyphs inside the 2-pixel 3D border.
-                e.Graphics.Clip = new Region(new Rectangle(2, 2, Width - 4, Height - 4));
+                e.Graphics.SetClip(new Rectangle(2, 2, Width - 4, Height - 4));
             }
             if (Orientation == Oriented.VerticalUp)
             {
@@ -1155,7 +1158,8 @@ namespace TheBrain.Controls
             if (FlashLed)
             {
                 using (var b = new SolidBrush(RGBInvert(_ForeColor)))
-                    e.Graphics.FillPath(b, GetShapeLed());
+                using (var led = GetShapeLed())
+                    e.Graphics.FillPath(b, led);
             }
         }
         /// <summary>
@@ -1344,7 +1348,6 @@ namespace TheBrain.Controls
                         else
                         {
                             _AxisVertical -= _LedStep;
-                            Parent.Text = _AxisVertical.ToString();
                             if (_AxisVertical <= -(tBottom - tTop))
                             {
                                 if (_TextDelay > 0)
@@ -1598,6 +1601,10 @@ namespace TheBrain.Controls
                 // dispose managed resources
                 tmrRun.Elapsed -= TextTrail;
                 tmrDelay.Elapsed -= EndDelay;
+                tmrFlash.Elapsed -= FlashFocus;
+                tmrRun.Dispose();
+                tmrDelay.Dispose();
+                tmrFlash.Dispose();
             }
             base.Dispose(disposing);
         }
@@ -1755,7 +1762,7 @@ namespace TheBrain.Controls
                     {
                         Alpha = Alfa,
                         Text = _Text,
-                        Position = new Point(LedPosition, Orientation == Oriented.Horizontal ? _AxisHorizontal : _AxisVertical),
+                        Position = new Point(-LedPosition, Orientation == Oriented.Horizontal ? _AxisHorizontal : _AxisVertical),
                         Lenght = wTot,
                         Columns = LedColumn,
                         Rows = LedRow
@@ -2211,8 +2218,8 @@ namespace TheBrain.Controls
                 {
                     throw new System.ArgumentException("Unità di misura non valida");
                 }
-                base.Font = value;
                 _Font = value;
+                base.Font = value;
                 // Every glyph is mapped again and measured with the new font before the repaint.
                 TextAnalyze(Text);
                 GetTextSize();

@@ -84,6 +84,7 @@ namespace TheBrain.Network
             set
             {
                 m_Brain = value;
+                m_InitialConnections = 0;
                 if (m_Brain != null)
                 {
                     brainControl1.brain = m_Brain;
@@ -413,6 +414,7 @@ namespace TheBrain.Network
 
                 Program.fMainForm.ShowStatus("Loading Network..", true);
                 m_Brain = Brain.DeSerializeDataXML(FileName);
+                m_InitialConnections = 0;
                 m_Brain.AfterDeserialization();
 
                 m_Brain.ResetFireStates(false);
@@ -641,6 +643,7 @@ namespace TheBrain.Network
         private void cmdBuildNetwork_Click(object sender, EventArgs e)
         {
             Program.CursorWait();
+            if (m_Brain != null) m_Brain.Dispose();
             m_Brain = new Brain();
             this.SetupBrainEvents();
             m_Brain.InitBrain((int)txtNeurons.Value);
@@ -700,12 +703,11 @@ namespace TheBrain.Network
                 if (DateTime.Now.Subtract(m_LastWordField).TotalSeconds > m_WordcloudUpdateSeconds || m_TopNeuron == null || m_SingleStepMode)
                 {
                     // FiredNeuronsCount is checked here and again inside GetWordList; GetWordList
-                    // can still return null, which the Count call on the next line does not guard
-                    // against.
+                    // can still return null, which stays null.
                     if (m_Brain.FiredNeuronsCount > 0)
                     {
                         words = GetWordList();
-                        if (words.Count() == 0) words = null;
+                        if (words != null && words.Count() == 0) words = null;
                     }
                 }
             }
