@@ -31,7 +31,7 @@ namespace TheBrain
             this.m_Canvas = canvas;
         }
 
-        public void CheckoadImage()
+        public void CheckLoadImage()
         {
             // Nothing happens until a filename list exists and a load has stamped the date.
             if (this.m_IsLoadingFlag || this.m_Filenames.IsNullOrEmpty() || !this.m_LastImageLoadDate.IsDefined()) { return; }

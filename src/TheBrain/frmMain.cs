@@ -63,14 +63,14 @@ namespace TheBrain
 
 		private void mnuOptions_Click(object sender, EventArgs e)
 		{
-			OptionsDialog oLF = new OptionsDialog();
-			if (oLF.ShowDialog(this) == DialogResult.OK)
+			OptionsDialog oOptions = new OptionsDialog();
+			if (oOptions.ShowDialog(this) == DialogResult.OK)
 			{
 				this.ucNetwork1.ApplySettings();
 				this.ucThink1.ApplySettings();
 			}
-			oLF.Dispose();
-			oLF = null;
+			oOptions.Dispose();
+			oOptions = null;
 			this.UpdateStatusOptions();
 
 			// Power options are set again after the dialog, because the options may have changed

@@ -21,15 +21,15 @@ namespace TheBrain.Controls
     public class Display : Control
     {
         /// <summary>
-        /// 0x100 (256) is also used as the highest character code that is mapped and drawn.
-        /// Characters above it are skipped in GetTextSize, TextBuild and TextDraw.
+        /// The highest character code that is mapped and drawn, 256. Characters above it are
+        /// skipped in GetTextSize, TextBuild and TextDraw.
         /// </summary>
-        private const int WM_KEYDOWN = 0x100;
+        private const int MaxCharCode = 0x100;
         /// <summary>
-        /// 0x101 (257) is the starting length of Alfa, so indices 0..256 exist for every character
-        /// that passes the WM_KEYDOWN limit.
+        /// The starting length of Alfa, 257, so indices 0..256 exist for every character that
+        /// passes the MaxCharCode limit.
         /// </summary>
-        private const int WM_KEYUP = 0x101;
+        private const int CharTableLength = 0x101;
         private const int WM_KILLFOCUS = 0x0008;
         private const int WM_SETFOCUS = 0x0007;
         private const int WM_LBUTTONDBLCLK = 0x0203;
@@ -447,7 +447,7 @@ namespace TheBrain.Controls
         /// <summary>
         /// Bounce direction. True means LedPosition is decreasing and false means it is increasing.
         /// </summary>
-        private System.Boolean Toc = true;
+        private System.Boolean PositionDecreasing = true;
         /// <summary>
         /// Scroll offset in LEDs along the text direction. The glyph at text offset pp is drawn at
         /// column pp - LedPosition.
@@ -670,7 +670,7 @@ namespace TheBrain.Controls
                 foreach (char l_loopVariable in ss)
                 {
                     l = l_loopVariable;
-                    if ((Int32)l <= WM_KEYDOWN)
+                    if ((Int32)l <= MaxCharCode)
                     {
                         // Each glyph adds its inked width plus spacing. For example, "AB" with
                         // widths 6 and 5 and CharSpace 2 gives 6+2+5+2, and the trailing
@@ -741,7 +741,7 @@ namespace TheBrain.Controls
                         foreach (char ch_loopVariable in txt)
                         {
                             c = ch_loopVariable;
-                            if ((Int32)c <= WM_KEYDOWN)
+                            if ((Int32)c <= MaxCharCode)
                             {
                                 if ((Force == true))
                                 {
@@ -1091,7 +1091,7 @@ namespace TheBrain.Controls
             }
             foreach (char ch in _Text)
             {
-                if ((int)ch <= WM_KEYDOWN)
+                if ((int)ch <= MaxCharCode)
                 {
                     //' Caricamento caratteri da mappa
                     AlphaMatrix Amp = Alfa[Convert.ToInt32(ch)];
@@ -1388,7 +1388,7 @@ namespace TheBrain.Controls
                         else
                         {
 
-                            if (Toc == true)
+                            if (PositionDecreasing == true)
                             {
                                 LedPosition -= _LedStep;
                             }
@@ -1404,11 +1404,11 @@ namespace TheBrain.Controls
                             {
                                 // For example, with LedColumn 60 and wTot 40 the turn happens once
                                 // LedPosition goes below -19, and it is clamped to -20.
-                                if ((LedPosition < -(LedColumn - wTot - 1) & Toc == true))
+                                if ((LedPosition < -(LedColumn - wTot - 1) & PositionDecreasing == true))
                                 {
                                     //' Bounce 1
                                     LedPosition = -(LedColumn - wTot);
-                                    Toc = false;
+                                    PositionDecreasing = false;
                                     if (TextStay > 0)
                                     {
                                         tmrDelay.Interval = TextStay;
@@ -1428,11 +1428,11 @@ namespace TheBrain.Controls
                                         });
                                     }
                                 }
-                                if (LedPosition >= 0 & Toc == false)
+                                if (LedPosition >= 0 & PositionDecreasing == false)
                                 {
                                     //' Bounce 2
                                     LedPosition = 0;
-                                    Toc = true;
+                                    PositionDecreasing = true;
                                     if (TextStay > 0)
                                     {
                                         tmrDelay.Interval = TextStay;
@@ -1455,10 +1455,10 @@ namespace TheBrain.Controls
                             }
                             else
                             {
-                                if (LedPosition > wTot - LedColumn & Toc == false)
+                                if (LedPosition > wTot - LedColumn & PositionDecreasing == false)
                                 {
                                     LedPosition = wTot - LedColumn;
-                                    Toc = true;
+                                    PositionDecreasing = true;
                                     if (TextStay > 0)
                                     {
                                         tmrDelay.Interval = TextStay;
@@ -1478,10 +1478,10 @@ namespace TheBrain.Controls
                                         });
                                     }
                                 }
-                                if (LedPosition <= 0 & Toc == true)
+                                if (LedPosition <= 0 & PositionDecreasing == true)
                                 {
                                     LedPosition = 0;
-                                    Toc = false;
+                                    PositionDecreasing = false;
                                     if (TextStay > 0)
                                     {
                                         tmrDelay.Interval = TextStay;
@@ -1659,7 +1659,7 @@ namespace TheBrain.Controls
             tmrFlash.SynchronizingObject = this;
             tmrFlash.Interval = 300;
             //' --------------- Inizializzazione della tabella dei caratteri ASCII standard, più vettori aggiunti per l'espansione
-            Alfa = new AlphaMatrix[WM_KEYUP];
+            Alfa = new AlphaMatrix[CharTableLength];
             base.BackColor = Color.FromKnownColor(KnownColor.Black);
             base.ForeColor = Color.FromKnownColor(KnownColor.Red);
             Size = new Size(350, 45);

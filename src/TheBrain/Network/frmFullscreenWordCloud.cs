@@ -45,7 +45,7 @@ namespace TheBrain.Network
             set
             {
                 cloudControl1.WeightedWords = value;
-                m_WallPaperController.CheckoadImage();
+                m_WallPaperController.CheckLoadImage();
             }
         }
 
