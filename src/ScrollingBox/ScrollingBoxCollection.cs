@@ -31,8 +31,7 @@ namespace ScrollingBox
         public int Add(String Text)
         {
             // Goes through Add(ScrollingBoxItem), so the change event is raised once.
-            int idx = Add(new ScrollingBoxText(Text));
-            return idx;
+            return Add(new ScrollingBoxText(Text));
         }
 
         public void InsertAt(int index, ScrollingBoxItem value)

@@ -46,7 +46,7 @@ namespace TheBrain
             // counts as not active and not running.
             if (Program.fMainForm != null && !Program.fMainForm.IsDisposed && !Program.fMainForm.Disposing) {
                 app_active = Program.fMainForm.IsActivated;
-                brain_running = (object)Program.Brain != null && Program.Brain.IsRunning;
+                brain_running = Program.Brain != null && Program.Brain.IsRunning;
             }
 
             if (BrainSettings.DisableSystemSleep) {

@@ -126,7 +126,7 @@ namespace TheBrain
             GlobalErrorHandlerForm errorForm = new GlobalErrorHandlerForm();
             // The report starts with the title and product version, followed by the full exception
             // text.
-            errorForm.ErrorMessage = DialogTitle + " - " + Application.ProductVersion.ToString() + "\r\n\r\n" + strError;
+            errorForm.ErrorMessage = DialogTitle + " - " + Application.ProductVersion + "\r\n\r\n" + strError;
             errorForm.ShowDialog(fMainForm);
             // A form shown with ShowDialog is not disposed when it closes, so it is disposed here.
             errorForm.Dispose();

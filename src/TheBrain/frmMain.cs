@@ -348,8 +348,7 @@ namespace TheBrain
 		private void mnuDeleteUnderperformingSynapses_Click(object sender, EventArgs e)
 		{
 			if(Program.Brain == null) return;
-			string s1 = "This will delete underperforming synapses.\rThis action cannot be undone.\r\rContinue ?";
-			if(Program.QuestionMsgBox(s1) != DialogResult.Yes) return;
+			if(Program.QuestionMsgBox("This will delete underperforming synapses.\rThis action cannot be undone.\r\rContinue ?") != DialogResult.Yes) return;
 
 			int iBefore = Program.Brain.ConnectionCount;
 			Program.CursorWait();

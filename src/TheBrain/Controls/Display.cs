@@ -477,19 +477,16 @@ namespace TheBrain.Controls
         /// </summary>
         public bool CharFilter(char c)
         {
-            UnicodeCategory u = UnicodeCategory.OtherLetter;
-            u = char.GetUnicodeCategory(c);
-            int ui = Convert.ToInt32(u);
-            switch (ui)
+            switch (char.GetUnicodeCategory(c))
             {
-                case (int)UnicodeCategory.ModifierLetter:
-                case (int)UnicodeCategory.NonSpacingMark:
-                case (int)UnicodeCategory.OtherNumber:
-                case (int)UnicodeCategory.ParagraphSeparator:
-                case (int)UnicodeCategory.Control:
-                case (int)UnicodeCategory.Format:
-                case (int)UnicodeCategory.PrivateUse:
-                case (int)UnicodeCategory.OtherNotAssigned:
+                case UnicodeCategory.ModifierLetter:
+                case UnicodeCategory.NonSpacingMark:
+                case UnicodeCategory.OtherNumber:
+                case UnicodeCategory.ParagraphSeparator:
+                case UnicodeCategory.Control:
+                case UnicodeCategory.Format:
+                case UnicodeCategory.PrivateUse:
+                case UnicodeCategory.OtherNotAssigned:
                     return false;
                 default:
                     return true;
@@ -514,7 +511,7 @@ namespace TheBrain.Controls
                 SizeF s = default(SizeF);
                 Color c = default(Color);
                 int cl = 0;
-                AlphaMatrix Mat = Alfa[Convert.ToInt32(ch)];
+                AlphaMatrix Mat = Alfa[ch];
                 //Calcola le dimensioni del carattere
                 s = g.MeasureString(ch.ToString(), _Font);
                 // Rounded up, so the bitmap always holds the whole measured glyph.
@@ -557,7 +554,7 @@ namespace TheBrain.Controls
                             c = im.GetPixel(y, x);
                             if ((c.A != 0))
                             {
-                                Mat.pnt[y - 1, x - 1] = (Int32)c.A;
+                                Mat.pnt[y - 1, x - 1] = c.A;
                             }
                         }
                     }
@@ -571,7 +568,7 @@ namespace TheBrain.Controls
                     {
                         Mat.rect = GetCharSize(Mat);
                     }
-                    Alfa[Convert.ToInt32(ch)] = Mat;
+                    Alfa[ch] = Mat;
                     // Renders the LED bitmap at once, so imgA always matches the new alpha map.
                     TextBuild(ch.ToString());
                 }
@@ -580,9 +577,9 @@ namespace TheBrain.Controls
         //Genera o ingrandisce l'array nel quale viene mappata la font
         private void CreaAlpha(char c)
         {
-            if (Alfa.Length - 1 < Convert.ToInt32(c))
+            if (Alfa.Length - 1 < c)
             {
-                Array.Resize(ref Alfa, Convert.ToInt32(c) + 1);
+                Array.Resize(ref Alfa, c + 1);
             }
             MapChar(c);
         }
@@ -665,22 +662,19 @@ namespace TheBrain.Controls
             tBottom = 0;
             try
             {
-                char l;
-                string ss = _Text;
-                foreach (char l_loopVariable in ss)
+                foreach (char l in _Text)
                 {
-                    l = l_loopVariable;
-                    if ((Int32)l <= MaxCharCode)
+                    if (l <= MaxCharCode)
                     {
                         // Each glyph adds its inked width plus spacing. For example, "AB" with
                         // widths 6 and 5 and CharSpace 2 gives 6+2+5+2, and the trailing
                         // subtraction below leaves 13.
-                        wTot += Alfa[Convert.ToInt32(l)].rect.Width + _CharSpace;
-                        hMax = hMax < Alfa[Convert.ToInt32(l)].rect.Height ? Alfa[Convert.ToInt32(l)].rect.Height : hMax;
+                        wTot += Alfa[l].rect.Width + _CharSpace;
+                        hMax = hMax < Alfa[l].rect.Height ? Alfa[l].rect.Height : hMax;
                         if (!l.Equals(' '))
                         {
-                            tTop = Alfa[Convert.ToInt32(l)].rect.Top < tTop ? Alfa[Convert.ToInt32(l)].rect.Top : tTop;
-                            tBottom = Alfa[Convert.ToInt32(l)].rect.Bottom > tBottom ? Alfa[Convert.ToInt32(l)].rect.Bottom : tBottom;
+                            tTop = Alfa[l].rect.Top < tTop ? Alfa[l].rect.Top : tTop;
+                            tBottom = Alfa[l].rect.Bottom > tBottom ? Alfa[l].rect.Bottom : tBottom;
                         }
                         if (l == ' ')
                         {
@@ -735,19 +729,19 @@ namespace TheBrain.Controls
                     br.CenterColor = Color.FromArgb(d, G, B);
                     // Integer division happens before the conversion. A 5-pixel LED puts the
                     // highlight centre at (1,1).
-                    br.CenterPoint = new PointF(Convert.ToSingle(_LedSize.Width / 3), Convert.ToSingle(_LedSize.Height / 3));
+                    br.CenterPoint = new PointF(_LedSize.Width / 3, _LedSize.Height / 3);
                     try
                     {
                         foreach (char ch_loopVariable in txt)
                         {
                             c = ch_loopVariable;
-                            if ((Int32)c <= MaxCharCode)
+                            if (c <= MaxCharCode)
                             {
                                 if ((Force == true))
                                 {
                                     CreaAlpha(c);
                                 }
-                                Amp = Alfa[Convert.ToInt32(c)];
+                                Amp = Alfa[c];
                                 // The bitmap spans the glyph's full cell in LEDs, so rect.Left and
                                 // rect.Top can be used as offsets inside it.
                                 using (Bitmap im = new Bitmap(Amp.sz.Width * _LedSize.Width, Amp.sz.Height * _LedSize.Height))
@@ -756,7 +750,7 @@ namespace TheBrain.Controls
                                     if (c != ' ')
                                     {
                                         ig.SmoothingMode = SmoothingMode.AntiAlias;
-                                        Amp = Alfa[Convert.ToInt32(c)];
+                                        Amp = Alfa[c];
                                         for (int Y = Amp.rect.Top; Y <= Amp.rect.Bottom; Y++)
                                         {
                                             for (int x = Amp.rect.Left; x <= Amp.rect.Right; x++)
@@ -836,8 +830,8 @@ namespace TheBrain.Controls
                                     }
                                     // A copy is stored because the bitmap is disposed when the
                                     // using block ends.
-                                    Alfa[Convert.ToInt32(c)].imgA?.Dispose();
-                                    Alfa[Convert.ToInt32(c)].imgA = (Bitmap)im.Clone();
+                                    Alfa[c].imgA?.Dispose();
+                                    Alfa[c].imgA = (Bitmap)im.Clone();
                                 }
                             }
                         }
@@ -1028,7 +1022,7 @@ namespace TheBrain.Controls
                     case LedForm.Arc:
                         // The ellipse is twice the LED height, so the upper half fills the cell as
                         // a dome.
-                        p.AddArc(0, 0, _LedSize.Width, Convert.ToInt32(_LedSize.Height * 2), -180, 180);
+                        p.AddArc(0, 0, _LedSize.Width, _LedSize.Height * 2, -180, 180);
                         break;
                 }
                 if (pl != null)
@@ -1091,10 +1085,10 @@ namespace TheBrain.Controls
             }
             foreach (char ch in _Text)
             {
-                if ((int)ch <= MaxCharCode)
+                if (ch <= MaxCharCode)
                 {
                     //' Caricamento caratteri da mappa
-                    AlphaMatrix Amp = Alfa[Convert.ToInt32(ch)];
+                    AlphaMatrix Amp = Alfa[ch];
                     // A character with no rendered bitmap is removed from the text through the
                     // Text setter, which analyses it again. The loop then ends, and this paint
                     // draws only the glyphs already placed.
@@ -1127,7 +1121,7 @@ namespace TheBrain.Controls
                         }
                         // Advance in LEDs. A space uses its full cell width, and other glyphs use
                         // their inked width plus spacing.
-                        pp += ch == ' ' ? (int)Amp.sz.Width : Amp.rect.Width + _CharSpace;
+                        pp += ch == ' ' ? Amp.sz.Width : Amp.rect.Width + _CharSpace;
                     }
                     else
                     {
@@ -1150,7 +1144,7 @@ namespace TheBrain.Controls
                                 e.Graphics.DrawImage(b, new Point((_AxisVertical - lp) * _LedSize.Width, mp));
                             }
                         }
-                        pp += ch == ' ' ? (int)Amp.sz.Width : Amp.rect.Width + _CharSpace;
+                        pp += ch == ' ' ? Amp.sz.Width : Amp.rect.Width + _CharSpace;
                     }
                 }
             }
@@ -1623,7 +1617,7 @@ namespace TheBrain.Controls
         protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
         {
             // --- Mantiene le dimensioni del controllo uniformi ai cambiamenti dell'interfaccia grafica
-            if (factor.Height != (float)1)
+            if (factor.Height != 1)
             {
                 Font = new Font(Font.FontFamily.Name, (float)Math.Ceiling(Font.SizeInPoints / factor.Height), Font.Style); 
             }

@@ -263,8 +263,7 @@ namespace TheBrain.Network
             Neuron n = brainControl1.NeuronAtPosition(e.X, e.Y);
             if (n != null)
             {
-                var form = Program.fMainForm;
-                form.NeuronMonitor.Neuron = n;
+                Program.fMainForm.NeuronMonitor.Neuron = n;
             }
         }
 
@@ -272,15 +271,13 @@ namespace TheBrain.Network
         {
             if (m_Brain == null) return;
 
-            var p = e.Location;
             Gma.CodeCloud.Controls.Geometry.LayoutItem item;
-            if (this.cloudControl1.TryGetItemAtLocation(p, out item))
+            if (this.cloudControl1.TryGetItemAtLocation(e.Location, out item))
             {
                 Neuron n = m_Brain.Clusters.FindNeuronByKey(item.Word.Text);
                 if (n != null)
                 {
-                    var form = Program.fMainForm;
-                    form.NeuronMonitor.Neuron = n;
+                    Program.fMainForm.NeuronMonitor.Neuron = n;
                 }
             }
         }
@@ -404,8 +401,7 @@ namespace TheBrain.Network
 
                     // The monitor and the grid control are detached from the old brain before it
                     // is cleared and disposed so they do not paint a disposed model.
-                    var form = Program.fMainForm;
-                    form.NeuronMonitor.Neuron = null;
+                    Program.fMainForm.NeuronMonitor.Neuron = null;
                     brainControl1.brain = null;
                     m_Brain.Clear();
                     m_Brain.Dispose();
@@ -831,7 +827,7 @@ namespace TheBrain.Network
                             // The runtime shown is the seconds stored with the brain plus the time
                             // since this run started, for example 3600 stored plus 90 elapsed
                             // gives 01:01:30.
-                            var seconds = (double)ctl.m_Brain.m_SecondsRun + (DateTime.Now.Subtract(ctl.m_RunStartedTime).TotalSeconds);
+                            var seconds = ctl.m_Brain.m_SecondsRun + (DateTime.Now.Subtract(ctl.m_RunStartedTime).TotalSeconds);
                             lblRunTime.Text = KS.Common.Strings.FormatSekunden2hms(seconds);
                         }
                         catch (Exception)
@@ -936,7 +932,7 @@ namespace TheBrain.Network
                 DlgFullscreenWordCloud.Emphasis = m_Brain.TotalEmphasis;
                 DlgFullscreenWordCloud.Neurons = m_Brain.CachedNeuronCount;
                 DlgFullscreenWordCloud.IPS = m_IterationsPerSecond;
-                DlgFullscreenWordCloud.RunTime = (double)m_Brain.m_SecondsRun + (DateTime.Now.Subtract(m_RunStartedTime).TotalSeconds);
+                DlgFullscreenWordCloud.RunTime = m_Brain.m_SecondsRun + (DateTime.Now.Subtract(m_RunStartedTime).TotalSeconds);
             }
             else
             {
